@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class Shooting : MonoBehaviour
+{
+    public GameObject bullet;
+
+    private AudioSource bulletAudio;
+    private float bulletSpeed = 2500f;
+    // Use this for initialization
+    void Start()
+    {
+        bulletAudio = GetComponent<AudioSource>();
+    }
+    void Fire()
+    {
+        // Spawns at this transform, pushed forward with 2500 force and destroyed after 1 second.
+        var bullet1 = Instantiate(bullet, transform.position, transform.rotation) as GameObject;
+
+        Rigidbody bullet2 = bullet1.GetComponent<Rigidbody>();
+        bullet2.AddForce(bullet2.transform.forward * bulletSpeed);
+
+        Destroy(bullet1, 1f);
+
+
+        bulletAudio.Play();
+    }
+    /// <summary>
+    /// UI button hook; each press fires exactly one shot.
+    /// </summary>
+    public void fire_button()
+    {
+        Fire();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+    }
+}
