@@ -33,12 +33,18 @@ public class MenuTests : SceneTest
         Assert.Equal(1, second.TimesShown);
     }
 
-    [Fact]
-    public void Complete_game_over_and_pause_screens_start_Unity_Ads_and_show_an_advert()
+    static GameComplete MakeComplete()
     {
         var complete = Make<GameComplete>();
         complete.finalscore = Make<Text>();
         complete.total = Make<Text>();
+        return complete;
+    }
+
+    [Fact]
+    public void Complete_game_over_and_pause_screens_start_Unity_Ads_and_show_an_advert()
+    {
+        MakeComplete();
         Make<GameOver>().score = Make<Text>();
         Engine.Step();
         Assert.Equal((GameIds.unityId, 2), (Advertisement.gameId, Advertisement.shownCount));
@@ -243,9 +249,7 @@ public class MenuTests : SceneTest
     {
         PlayerPrefs.SetInt("totalscore", 200);
         PlayerPrefs.SetInt("grandtotal", 3000);
-        var complete = Make<GameComplete>();
-        complete.finalscore = Make<Text>();
-        complete.total = Make<Text>();
+        var complete = MakeComplete();
         Engine.Step();
         Assert.Equal((4200, 4200), (GameComplete.totalsum, PlayerPrefs.GetInt("grandtotal")));
         Assert.Equal(("4200", "1200"), (complete.finalscore.text, complete.total.text));
@@ -333,9 +337,7 @@ public class MenuTests : SceneTest
     [Fact]
     public void Game_complete_with_no_saved_keys_totals_the_bonus_alone()
     {
-        var complete = Make<GameComplete>();
-        complete.finalscore = Make<Text>();
-        complete.total = Make<Text>();
+        var complete = MakeComplete();
         Engine.Step();
         Assert.Equal((1000, 1000), (GameComplete.totalsum, PlayerPrefs.GetInt("grandtotal")));
         Assert.Equal(("1000", "1000"), (complete.finalscore.text, complete.total.text));

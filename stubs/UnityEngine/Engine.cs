@@ -129,7 +129,7 @@ namespace UnityEngine
                 if (next == null) break;
                 if (next.repeat > 0) next.due += next.repeat;
                 else invokes.Remove(next);
-                if (!next.target.gameObject.destroyed) Call(next.target, next.method);
+                Call(next.target, next.method);
             }
             foreach (var d in destroys.ToArray())
             {
@@ -141,12 +141,6 @@ namespace UnityEngine
 
         static void End(Object obj)
         {
-            if (obj is Component c)
-            {
-                c.gameObject.components.Remove(c);
-                invokes.RemoveAll(p => p.target == c);
-                return;
-            }
             var go = (GameObject)obj;
             go.destroyed = true;
             objects.Remove(go);

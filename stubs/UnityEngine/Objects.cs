@@ -16,7 +16,7 @@ namespace UnityEngine
             return original.Copy(position, rotation);
         }
 
-        /// <summary>Ends the object at the end of the frame, or after the given seconds.</summary>
+        /// <summary>Ends the game object at the end of the frame, or after the given seconds.</summary>
         public static void Destroy(Object obj, float t = 0f)
         {
             Engine.Destroy(obj, t);
@@ -29,7 +29,7 @@ namespace UnityEngine
         bool active = true;
         public string tag = "Untagged";
 
-        public GameObject(string name = "New Game Object")
+        public GameObject(string name)
         {
             this.name = name;
             transform = AddComponent<Transform>();
