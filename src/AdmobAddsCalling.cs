@@ -23,6 +23,7 @@ public class AdmobAddsCalling : MonoBehaviour {
 
     private static void InitBanner() {
 
+        if (bannerView != null) bannerView.Destroy();
         bannerView = new BannerView(AdmobBannerIdIOS, AdSize.Banner, AdPosition.TopRight);
 
         AdRequest request = new AdRequest.Builder().Build();

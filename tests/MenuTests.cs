@@ -19,7 +19,9 @@ public class MenuTests : SceneTest
         AdmobAddsCalling.repositionBanner(AdPosition.Bottom);
         Assert.True(banner.IsDestroyed);
         Assert.Equal((AdPosition.Bottom, true), (AdmobAddsCalling.bannerView.Position, AdmobAddsCalling.bannerView.IsShowing));
+        var moved = AdmobAddsCalling.bannerView;
         AdmobAddsCalling.showBanner();
+        Assert.True(moved.IsDestroyed);
         Assert.Equal((AdPosition.TopRight, true), (AdmobAddsCalling.bannerView.Position, AdmobAddsCalling.bannerView.IsShowing));
 
         var first = AdmobAddsCalling.interstitial;
