@@ -49,7 +49,7 @@ public class GameComplete : MonoBehaviour {
 
     IEnumerator ShowAdd()
     {
-        while (!Advertisement.isReady())
+        while (!Advertisement.IsReady())
         {
             yield return null;
         }

@@ -35,7 +35,7 @@ public class GameOver : MonoBehaviour {
 
     IEnumerator ShowAdd()
     {
-        while (!Advertisement.isReady())
+        while (!Advertisement.IsReady())
         {
             yield return null;
         }

@@ -48,7 +48,7 @@ public class Pause : MonoBehaviour
     /// </summary>
     private IEnumerator ShowAdd()
     {
-        while (Advertisement.isReady() == false)
+        while (Advertisement.IsReady() == false)
         {
             yield return null;
         }

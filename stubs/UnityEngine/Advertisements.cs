@@ -19,11 +19,6 @@ namespace UnityEngine.Advertisements
             return isInitialized;
         }
 
-        public static bool isReady()
-        {
-            return IsReady();
-        }
-
         public static void Show()
         {
             if (IsReady()) shownCount++;
