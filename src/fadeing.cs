@@ -31,7 +31,7 @@ public class fadeing : MonoBehaviour
         fadedirection = direction;
         return (fadespeed);
     }
-    void OnLevelLoaded()
+    void OnLevelWasLoaded(int level)
     {
         beginfade(-1);
     }
