@@ -89,7 +89,7 @@ public class PlayerHealth : MonoBehaviour
     void Fire()
     {
         // The hit explosion spawns at the player and is removed after 4 seconds.
-        var bullet = Instantiate(explosion, transform.position, transform.rotation) as GameObject;
+        var bullet = Instantiate(explosion, transform.position, transform.rotation);
         Rigidbody bullet1 = bullet.GetComponent<Rigidbody>();
         Destroy(bullet, 4f);
     }

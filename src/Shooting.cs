@@ -14,7 +14,7 @@ public class Shooting : MonoBehaviour
     void Fire()
     {
         // Spawns at this transform, pushed forward with 2500 force and destroyed after 1 second.
-        var bullet1 = Instantiate(bullet, transform.position, transform.rotation) as GameObject;
+        var bullet1 = Instantiate(bullet, transform.position, transform.rotation);
 
         Rigidbody bullet2 = bullet1.GetComponent<Rigidbody>();
         bullet2.AddForce(bullet2.transform.forward * bulletSpeed);

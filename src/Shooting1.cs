@@ -15,7 +15,7 @@ public class Shooting1 : MonoBehaviour
     }
     public void Fire()
     {
-        var bullet1 = Instantiate(bullet, transform.position, transform.rotation) as GameObject;
+        var bullet1 = Instantiate(bullet, transform.position, transform.rotation);
 
         Rigidbody bullet2 = bullet1.GetComponent<Rigidbody>();
         bullet2.AddForce(bullet2.transform.forward * bulletSpeed);

@@ -48,7 +48,7 @@ public class tankdie : MonoBehaviour {
 		float h = Enemy / maxHitpoint;
 	}
 	public void Fire () {
-		GameObject bulletInstance = Instantiate (bullet, transform.position, transform.rotation) as GameObject;		//Spawns in the bullet
+		GameObject bulletInstance = Instantiate (bullet, transform.position, transform.rotation);		//Spawns in the bullet
 		Rigidbody bulletInstanceRigidbody = bulletInstance.GetComponent<Rigidbody>();
 		bulletInstanceRigidbody.AddForce(bulletInstanceRigidbody.transform.forward*bulletSpeed);					//and fires it out of the turret
 		// Bullets are removed 5 seconds after spawning, whether or not they hit anything.
