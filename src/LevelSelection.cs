@@ -76,10 +76,10 @@ public class LevelSelection : MonoBehaviour
         score.text = "" + PlayerPrefs.GetInt("grandtotal");
 
     }
-    public void level_start(int a)
+    public void level_start(int levelNumber)
     {
         // The chosen level is saved under "Levelnumber" before the scene changes.
-        PlayerPrefs.SetInt("Levelnumber", a);
+        PlayerPrefs.SetInt("Levelnumber", levelNumber);
         Loading.SetActive(true);
         // The loading panel stays visible for 4 seconds before "GamePlay" loads.
         Invoke("game", 4f);

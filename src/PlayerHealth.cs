@@ -89,8 +89,8 @@ public class PlayerHealth : MonoBehaviour
     void Fire()
     {
         // The hit explosion spawns at the player and is removed after 4 seconds.
-        var bullet = Instantiate(explosion, transform.position, transform.rotation);
-        Rigidbody bullet1 = bullet.GetComponent<Rigidbody>();
-        Destroy(bullet, 4f);
+        var explosionInstance = Instantiate(explosion, transform.position, transform.rotation);
+        Rigidbody bullet1 = explosionInstance.GetComponent<Rigidbody>();
+        Destroy(explosionInstance, 4f);
     }
 }

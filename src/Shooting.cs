@@ -14,12 +14,12 @@ public class Shooting : MonoBehaviour
     void Fire()
     {
         // Spawns at this transform, pushed forward with 2500 force and destroyed after 1 second.
-        var bullet1 = Instantiate(bullet, transform.position, transform.rotation);
+        var bulletInstance = Instantiate(bullet, transform.position, transform.rotation);
 
-        Rigidbody bullet2 = bullet1.GetComponent<Rigidbody>();
-        bullet2.AddForce(bullet2.transform.forward * bulletSpeed);
+        Rigidbody bulletInstanceRigidbody = bulletInstance.GetComponent<Rigidbody>();
+        bulletInstanceRigidbody.AddForce(bulletInstanceRigidbody.transform.forward * bulletSpeed);
 
-        Destroy(bullet1, 1f);
+        Destroy(bulletInstance, 1f);
 
 
         bulletAudio.Play();

@@ -15,14 +15,14 @@ public class Shooting1 : MonoBehaviour
     }
     public void Fire()
     {
-        var bullet1 = Instantiate(bullet, transform.position, transform.rotation);
+        var bulletInstance = Instantiate(bullet, transform.position, transform.rotation);
 
-        Rigidbody bullet2 = bullet1.GetComponent<Rigidbody>();
-        bullet2.AddForce(bullet2.transform.forward * bulletSpeed);
+        Rigidbody bulletInstanceRigidbody = bulletInstance.GetComponent<Rigidbody>();
+        bulletInstanceRigidbody.AddForce(bulletInstanceRigidbody.transform.forward * bulletSpeed);
 
         // These shots use 4000 force and live 10 seconds, so they can reach farther than the
         // 1-second player shots.
-        Destroy(bullet1, 10f);
+        Destroy(bulletInstance, 10f);
 
 
         bulletAudio.Play();
