@@ -15,8 +15,6 @@ public class GameComplete : MonoBehaviour {
         // Shows a Unity Ads advert when the completion screen opens.
         UnityAdsHelper.ShowAd();
 
-        PlayerPrefs.GetInt("totalscore");
-        PlayerPrefs.GetInt("grandtotal");
         // Adds the level score plus a 1000 bonus to the saved total. With totalscore 200 and
         // grandtotal 3000, totalsum is 4200. Missing keys read as 0.
         totalsum = PlayerPrefs.GetInt("totalscore") + (PlayerPrefs.GetInt("grandtotal")+1000);

@@ -73,9 +73,8 @@ public class PlayerHealth : MonoBehaviour
         float MappedHealthbar = MapValues(currenthealth, 0, maxHealth, minXValue, maxXValue);
 
         //Updating the healthbar size
-        float temp = Playerhealth / maxHitpoint;
         // Bar width is health over 100. For example, 52 health gives an x scale of 0.52.
-        currentHealthbar.rectTransform.localScale = new Vector3(temp, 1, 1);
+        currentHealthbar.rectTransform.localScale = new Vector3(Playerhealth / maxHitpoint, 1, 1);
 
     }
     /// <summary>
@@ -90,7 +89,6 @@ public class PlayerHealth : MonoBehaviour
     {
         // The hit explosion spawns at the player and is removed after 4 seconds.
         var explosionInstance = Instantiate(explosion, transform.position, transform.rotation);
-        Rigidbody bullet1 = explosionInstance.GetComponent<Rigidbody>();
         Destroy(explosionInstance, 4f);
     }
 }
